@@ -1,0 +1,850 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using PDALib;
+using System.Runtime.InteropServices;
+
+
+namespace PDAClient
+ {
+	public class CreateOrderWider : System.Windows.Forms.Form
+	{
+		protected System.Windows.Forms.TextBox textBox3;
+		protected System.Windows.Forms.Label label2;
+		private System.Windows.Forms.MainMenu mainMenu1;
+		private System.Windows.Forms.Button m_btnAdd;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.TextBox m_txtSupplier;
+		private System.Windows.Forms.TextBox m_txtOrderNo;
+		private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
+		private System.Windows.Forms.TextBox m_txtOrderQty;
+		private System.Windows.Forms.Label m_lblOrderQty;
+		private System.Windows.Forms.Label m_ErrorMsgLbl;
+		protected System.Windows.Forms.TextBox textBox1;
+		protected System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Button m_btnUpdate;
+		private System.Windows.Forms.CheckBox stockedCheckBox;
+		protected System.Windows.Forms.Label labelName;
+		private ImageButton m_btnSearch;
+		protected System.Windows.Forms.TextBox m_txtProduct;
+		protected System.Windows.Forms.Label labelProduct;
+		protected System.Windows.Forms.TextBox m_txtName;
+		protected ProductLocator ProdLocator = new ProductLocator();
+		private System.Windows.Forms.Button buttonOrdering;
+		private System.Windows.Forms.Button buttonStockControl;
+		private System.Windows.Forms.Button buttonTabReceiptOrder;
+		private System.Windows.Forms.Button buttonTabEditOrder;
+		private System.Windows.Forms.Button buttonTabStockControl;
+		private ImageButton m_btnSupplierSearch;
+		public string m_supplierNumber;
+		public string m_minOrder;
+		public string m_packSize;
+		private Button m_btnCreateOrder;
+		private bool m_InOrder;
+		
+		private SplashScreen m_splash;
+
+		public CreateOrderWider(MainMenu pMenu)
+		{
+			mainMenu1 = pMenu;
+
+			// The splash opens before the designer layout is built. AddProduct_Load stops it once
+			// the form is shown.
+			m_splash = SplashScreen.StartSplash(mainMenu1);
+
+			InitializeComponent();
+
+			Menu = mainMenu1;
+
+			m_txtOrderNo.Text = "";
+
+			m_InOrder = false;
+
+			m_txtSupplier.Text = "";
+			m_txtSupplier.SelectAll();
+			m_txtSupplier.Focus();
+
+		
+			// ProductLocator fills these controls when a product is located. The listed controls
+			// are disabled or blanked by the locator as it decides.
+			ProdLocator.controlBarcode = this.m_txtProduct;
+			ProdLocator.controlDescription = this.m_txtName;
+			ProdLocator.controlSOH = this.textBox3;
+			ProdLocator.controlStocked = this.stockedCheckBox;
+
+			ProdLocator.DisableControls.Add(this.m_txtOrderQty);
+			ProdLocator.DisableControls.Add(this.m_lblOrderQty);
+			ProdLocator.DisableControls.Add(this.m_btnAdd);
+			ProdLocator.DisableControls.Add(this.m_btnUpdate);
+			ProdLocator.DisableControls.Add(this.stockedCheckBox);
+			ProdLocator.DisableControls.Add(this.textBox1);
+
+			ProdLocator.BlankControls.Add(this.m_txtOrderQty);
+			ProdLocator.BlankControls.Add(this.textBox1);
+			
+			// Product entry stays disabled until an order number exists. m_btnCreateOrder_Click
+			// enables it when an order is created and disables it again when creation fails.
+			ProdLocator.ValidateProduct(AppObject.mProductData);
+			m_txtProduct.Enabled = false;
+			m_btnSearch.Enabled = false;
+			m_btnAdd.Enabled = false;
+			m_btnUpdate.Enabled = false;
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CreateOrderWider));
+			this.m_txtOrderQty = new System.Windows.Forms.TextBox();
+			this.m_lblOrderQty = new System.Windows.Forms.Label();
+			this.m_btnAdd = new System.Windows.Forms.Button();
+			this.textBox3 = new System.Windows.Forms.TextBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
+			this.label5 = new System.Windows.Forms.Label();
+			this.label6 = new System.Windows.Forms.Label();
+			this.m_txtSupplier = new System.Windows.Forms.TextBox();
+			this.m_txtOrderNo = new System.Windows.Forms.TextBox();
+			this.m_ErrorMsgLbl = new System.Windows.Forms.Label();
+			this.stockedCheckBox = new System.Windows.Forms.CheckBox();
+			this.textBox1 = new System.Windows.Forms.TextBox();
+			this.label3 = new System.Windows.Forms.Label();
+			this.m_btnUpdate = new System.Windows.Forms.Button();
+			this.labelName = new System.Windows.Forms.Label();
+			this.m_btnSearch = new PDAClient.ImageButton();
+			this.m_txtProduct = new System.Windows.Forms.TextBox();
+			this.labelProduct = new System.Windows.Forms.Label();
+			this.m_txtName = new System.Windows.Forms.TextBox();
+			this.buttonOrdering = new System.Windows.Forms.Button();
+			this.buttonStockControl = new System.Windows.Forms.Button();
+			this.buttonTabReceiptOrder = new System.Windows.Forms.Button();
+			this.buttonTabEditOrder = new System.Windows.Forms.Button();
+			this.buttonTabStockControl = new System.Windows.Forms.Button();
+			this.m_btnSupplierSearch = new PDAClient.ImageButton();
+			this.m_btnCreateOrder = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+			// 
+			// m_txtOrderQty
+			// 
+			this.m_txtOrderQty.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.m_txtOrderQty.Enabled = false;
+			this.m_txtOrderQty.Location = new System.Drawing.Point(243, 196);
+			this.m_txtOrderQty.MaxLength = 8;
+			this.m_txtOrderQty.Name = "m_txtOrderQty";
+			this.m_txtOrderQty.Size = new System.Drawing.Size(62, 21);
+			this.m_txtOrderQty.TabIndex = 7;
+			this.m_txtOrderQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_txtOrderQty_KeyPress);
+			// 
+			// m_lblOrderQty
+			// 
+			this.m_lblOrderQty.Enabled = false;
+			this.m_lblOrderQty.Location = new System.Drawing.Point(157, 173);
+			this.m_lblOrderQty.Name = "m_lblOrderQty";
+			this.m_lblOrderQty.Size = new System.Drawing.Size(147, 21);
+			this.m_lblOrderQty.Text = "Ordered Qty (Min,Mult)";
+			this.m_lblOrderQty.TextAlign = System.Drawing.ContentAlignment.TopRight;
+			// 
+			// m_btnAdd
+			// 
+			this.m_btnAdd.Enabled = false;
+			this.m_btnAdd.Location = new System.Drawing.Point(221, 223);
+			this.m_btnAdd.Name = "m_btnAdd";
+			this.m_btnAdd.Size = new System.Drawing.Size(84, 29);
+			this.m_btnAdd.TabIndex = 9;
+			this.m_btnAdd.Text = "Add";
+			this.m_btnAdd.Click += new System.EventHandler(this.m_btnAdd_Click);
+			// 
+			// textBox3
+			// 
+			this.textBox3.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.textBox3.Location = new System.Drawing.Point(70, 169);
+			this.textBox3.Name = "textBox3";
+			this.textBox3.ReadOnly = true;
+			this.textBox3.Size = new System.Drawing.Size(48, 21);
+			this.textBox3.TabIndex = 15;
+			this.textBox3.TabStop = false;
+			this.textBox3.GotFocus += new System.EventHandler(this.Static_OnGotFocus);
+			// 
+			// label2
+			// 
+			this.label2.Location = new System.Drawing.Point(16, 174);
+			this.label2.Name = "label2";
+			this.label2.Size = new System.Drawing.Size(40, 20);
+			this.label2.Text = "SOH";
+			// 
+			// label5
+			// 
+			this.label5.Location = new System.Drawing.Point(15, 54);
+			this.label5.Name = "label5";
+			this.label5.Size = new System.Drawing.Size(60, 20);
+			this.label5.Text = "Supplier";
+			// 
+			// label6
+			// 
+			this.label6.Location = new System.Drawing.Point(167, 82);
+			this.label6.Name = "label6";
+			this.label6.Size = new System.Drawing.Size(84, 16);
+			this.label6.Text = "Order Number";
+			// 
+			// m_txtSupplier
+			// 
+			this.m_txtSupplier.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.m_txtSupplier.Location = new System.Drawing.Point(71, 53);
+			this.m_txtSupplier.Name = "m_txtSupplier";
+			this.m_txtSupplier.Size = new System.Drawing.Size(203, 21);
+			this.m_txtSupplier.TabIndex = 0;
+			this.m_txtSupplier.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_txtSupplier_KeyPress);
+			// 
+			// m_txtOrderNo
+			// 
+			this.m_txtOrderNo.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.m_txtOrderNo.Location = new System.Drawing.Point(257, 82);
+			this.m_txtOrderNo.Name = "m_txtOrderNo";
+			this.m_txtOrderNo.ReadOnly = true;
+			this.m_txtOrderNo.Size = new System.Drawing.Size(47, 21);
+			this.m_txtOrderNo.TabIndex = 13;
+			this.m_txtOrderNo.TabStop = false;
+			this.m_txtOrderNo.GotFocus += new System.EventHandler(this.Static_OnGotFocus);
+			// 
+			// m_ErrorMsgLbl
+			// 
+			this.m_ErrorMsgLbl.BackColor = System.Drawing.Color.Transparent;
+			this.m_ErrorMsgLbl.Location = new System.Drawing.Point(167, 258);
+			this.m_ErrorMsgLbl.Name = "m_ErrorMsgLbl";
+			this.m_ErrorMsgLbl.Size = new System.Drawing.Size(141, 45);
+			// 
+			// stockedCheckBox
+			// 
+			this.stockedCheckBox.Checked = true;
+			this.stockedCheckBox.CheckState = System.Windows.Forms.CheckState.Checked;
+			this.stockedCheckBox.Location = new System.Drawing.Point(134, 199);
+			this.stockedCheckBox.Name = "stockedCheckBox";
+			this.stockedCheckBox.Size = new System.Drawing.Size(80, 20);
+			this.stockedCheckBox.TabIndex = 6;
+			this.stockedCheckBox.Text = "Stocked";
+			this.stockedCheckBox.CheckStateChanged += new System.EventHandler(this.Static_OnGotFocus);
+			// 
+			// textBox1
+			// 
+			this.textBox1.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.textBox1.Location = new System.Drawing.Point(70, 196);
+			this.textBox1.Name = "textBox1";
+			this.textBox1.ReadOnly = true;
+			this.textBox1.Size = new System.Drawing.Size(48, 21);
+			this.textBox1.TabIndex = 5;
+			this.textBox1.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.textBox1_KeyPress);
+			// 
+			// label3
+			// 
+			this.label3.Location = new System.Drawing.Point(-1, 201);
+			this.label3.Name = "label3";
+			this.label3.Size = new System.Drawing.Size(77, 20);
+			this.label3.Text = "Actual SOH";
+			// 
+			// m_btnUpdate
+			// 
+			this.m_btnUpdate.Enabled = false;
+			this.m_btnUpdate.Location = new System.Drawing.Point(70, 223);
+			this.m_btnUpdate.Name = "m_btnUpdate";
+			this.m_btnUpdate.Size = new System.Drawing.Size(84, 29);
+			this.m_btnUpdate.TabIndex = 8;
+			this.m_btnUpdate.Text = "Update";
+			this.m_btnUpdate.Click += new System.EventHandler(this.m_btnUpdate_Click);
+			// 
+			// labelName
+			// 
+			this.labelName.Location = new System.Drawing.Point(15, 147);
+			this.labelName.Name = "labelName";
+			this.labelName.Size = new System.Drawing.Size(49, 20);
+			this.labelName.Text = "Name";
+			// 
+			// m_btnSearch
+			// 
+			this.m_btnSearch.Image = ((System.Drawing.Image)(resources.GetObject("m_btnSearch.Image")));
+			this.m_btnSearch.Location = new System.Drawing.Point(280, 115);
+			this.m_btnSearch.Name = "m_btnSearch";
+			this.m_btnSearch.Size = new System.Drawing.Size(24, 24);
+			this.m_btnSearch.TabIndex = 4;
+			this.m_btnSearch.Click += new System.EventHandler(this.m_btnSearch_Click);
+			// 
+			// m_txtProduct
+			// 
+			this.m_txtProduct.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.m_txtProduct.Location = new System.Drawing.Point(70, 115);
+			this.m_txtProduct.Name = "m_txtProduct";
+			this.m_txtProduct.Size = new System.Drawing.Size(204, 21);
+			this.m_txtProduct.TabIndex = 3;
+			this.m_txtProduct.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_txtProduct_KeyPress);
+			// 
+			// labelProduct
+			// 
+			this.labelProduct.Location = new System.Drawing.Point(15, 120);
+			this.labelProduct.Name = "labelProduct";
+			this.labelProduct.Size = new System.Drawing.Size(61, 20);
+			this.labelProduct.Text = "Product";
+			// 
+			// m_txtName
+			// 
+			this.m_txtName.BackColor = System.Drawing.SystemColors.InactiveCaptionText;
+			this.m_txtName.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+			this.m_txtName.Location = new System.Drawing.Point(70, 142);
+			this.m_txtName.Name = "m_txtName";
+			this.m_txtName.ReadOnly = true;
+			this.m_txtName.Size = new System.Drawing.Size(234, 21);
+			this.m_txtName.TabIndex = 14;
+			this.m_txtName.TabStop = false;
+			this.m_txtName.GotFocus += new System.EventHandler(this.Static_OnGotFocus);
+			// 
+			// buttonOrdering
+			// 
+			this.buttonOrdering.BackColor = System.Drawing.Color.White;
+			this.buttonOrdering.Location = new System.Drawing.Point(161, 0);
+			this.buttonOrdering.Name = "buttonOrdering";
+			this.buttonOrdering.Size = new System.Drawing.Size(161, 27);
+			this.buttonOrdering.TabIndex = 16;
+			this.buttonOrdering.TabStop = false;
+			this.buttonOrdering.Text = "Ordering";
+			// 
+			// buttonStockControl
+			// 
+			this.buttonStockControl.Location = new System.Drawing.Point(0, 0);
+			this.buttonStockControl.Name = "buttonStockControl";
+			this.buttonStockControl.Size = new System.Drawing.Size(161, 27);
+			this.buttonStockControl.TabIndex = 10;
+			this.buttonStockControl.Text = "Stock Control";
+			this.buttonStockControl.Click += new System.EventHandler(this.buttonStockControl_Click);
+			// 
+			// buttonTabReceiptOrder
+			// 
+			this.buttonTabReceiptOrder.Location = new System.Drawing.Point(214, 27);
+			this.buttonTabReceiptOrder.Name = "buttonTabReceiptOrder";
+			this.buttonTabReceiptOrder.Size = new System.Drawing.Size(108, 20);
+			this.buttonTabReceiptOrder.TabIndex = 12;
+			this.buttonTabReceiptOrder.Text = "Receipt Order";
+			this.buttonTabReceiptOrder.Click += new System.EventHandler(this.buttonTabReceiptOrder_Click);
+			// 
+			// buttonTabEditOrder
+			// 
+			this.buttonTabEditOrder.Location = new System.Drawing.Point(107, 27);
+			this.buttonTabEditOrder.Name = "buttonTabEditOrder";
+			this.buttonTabEditOrder.Size = new System.Drawing.Size(107, 20);
+			this.buttonTabEditOrder.TabIndex = 11;
+			this.buttonTabEditOrder.Text = "Edit Order";
+			this.buttonTabEditOrder.Click += new System.EventHandler(this.buttonTabEditOrder_Click);
+			// 
+			// buttonTabStockControl
+			// 
+			this.buttonTabStockControl.BackColor = System.Drawing.Color.White;
+			this.buttonTabStockControl.Enabled = false;
+			this.buttonTabStockControl.Location = new System.Drawing.Point(0, 27);
+			this.buttonTabStockControl.Name = "buttonTabStockControl";
+			this.buttonTabStockControl.Size = new System.Drawing.Size(107, 20);
+			this.buttonTabStockControl.TabIndex = 17;
+			this.buttonTabStockControl.TabStop = false;
+			this.buttonTabStockControl.Text = "Create Order";
+			// 
+			// m_btnSupplierSearch
+			// 
+			this.m_btnSupplierSearch.Image = ((System.Drawing.Image)(resources.GetObject("m_btnSupplierSearch.Image")));
+			this.m_btnSupplierSearch.Location = new System.Drawing.Point(280, 50);
+			this.m_btnSupplierSearch.Name = "m_btnSupplierSearch";
+			this.m_btnSupplierSearch.Size = new System.Drawing.Size(24, 24);
+			this.m_btnSupplierSearch.TabIndex = 1;
+			this.m_btnSupplierSearch.Click += new System.EventHandler(this.m_btnSupplierSearch_Click);
+			// 
+			// m_btnCreateOrder
+			// 
+			this.m_btnCreateOrder.Enabled = false;
+			this.m_btnCreateOrder.Location = new System.Drawing.Point(71, 80);
+			this.m_btnCreateOrder.Name = "m_btnCreateOrder";
+			this.m_btnCreateOrder.Size = new System.Drawing.Size(84, 29);
+			this.m_btnCreateOrder.TabIndex = 2;
+			this.m_btnCreateOrder.Text = "Create";
+			this.m_btnCreateOrder.Click += new System.EventHandler(this.m_btnCreateOrder_Click);
+			// 
+			// CreateOrderWider
+			// 
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
+			this.BackColor = System.Drawing.Color.White;
+			this.ClientSize = new System.Drawing.Size(322, 300);
+			this.ControlBox = false;
+			this.Controls.Add(this.m_txtOrderQty);
+			this.Controls.Add(this.m_btnCreateOrder);
+			this.Controls.Add(this.m_btnSupplierSearch);
+			this.Controls.Add(this.buttonTabStockControl);
+			this.Controls.Add(this.buttonTabEditOrder);
+			this.Controls.Add(this.buttonTabReceiptOrder);
+			this.Controls.Add(this.buttonStockControl);
+			this.Controls.Add(this.buttonOrdering);
+			this.Controls.Add(this.labelName);
+			this.Controls.Add(this.m_btnSearch);
+			this.Controls.Add(this.m_txtProduct);
+			this.Controls.Add(this.labelProduct);
+			this.Controls.Add(this.m_txtName);
+			this.Controls.Add(this.stockedCheckBox);
+			this.Controls.Add(this.textBox1);
+			this.Controls.Add(this.label3);
+			this.Controls.Add(this.m_btnUpdate);
+			this.Controls.Add(this.m_ErrorMsgLbl);
+			this.Controls.Add(this.m_txtOrderNo);
+			this.Controls.Add(this.m_txtSupplier);
+			this.Controls.Add(this.label6);
+			this.Controls.Add(this.label5);
+			this.Controls.Add(this.textBox3);
+			this.Controls.Add(this.label2);
+			this.Controls.Add(this.m_lblOrderQty);
+			this.Controls.Add(this.m_btnAdd);
+			this.Location = new System.Drawing.Point(0, 0);
+			this.MaximizeBox = false;
+			this.MinimizeBox = false;
+			this.Name = "CreateOrderWider";
+			this.Text = "Add Product";
+			this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this.Load += new System.EventHandler(this.AddProduct_Load);
+			this.ResumeLayout(false);
+
+		}
+
+		#endregion
+
+		private void AddProduct_Load(object sender, System.EventArgs e)
+		{
+			AppObject.StopSplash();
+			Utilities.OffSet(this);
+		
+			// With the "PDE" preference the search button starts disabled. Creating an order
+			// enables it again.
+			if(AppObject.mSearchPreference == "PDE")
+			{
+				m_btnSearch.Enabled = false;
+			}
+
+			m_txtSupplier.SelectAll();
+			m_txtSupplier.Focus();
+
+		}
+
+		private void Add()
+		{
+			Cursor.Current = Cursors.WaitCursor;
+			if(IsOrderQtyEntered())
+			{
+				// GetOrderQty only proves the text parses as a double. This integer conversion is
+				// the stricter check applied to the same text.
+				if(!AppObject.mProductData.ValidateOrderQty(Convert.ToInt32(GetOrderQty()), m_minOrder, m_packSize))
+				{
+					m_txtOrderQty.Focus();
+				}
+				else
+				{
+					if(AppObject.mCommand.AddProductToOrder(m_txtOrderNo.Text, m_txtProduct.Text, m_txtOrderQty.Text))
+					{
+						if(m_InOrder)
+						{
+							m_ErrorMsgLbl.Text = "Updated to " + m_txtOrderQty.Text + " order for " + m_txtName.Text;
+						}
+						else
+						{
+							m_ErrorMsgLbl.Text = "Added " + m_txtOrderQty.Text + " X " + m_txtName.Text;
+						}
+					}
+					else
+					{
+						m_ErrorMsgLbl.Text = "Did not add " + m_txtName.Text;
+					}
+					
+					// Product fields are cleared after every validated add attempt, successful or
+					// not, so the next scan starts blank.
+					ProdLocator.ClearControls();
+				}
+			}
+			Cursor.Current = Cursors.Default;
+
+		}
+
+		private void m_btnUpdate_Click(object sender, System.EventArgs e)
+		{
+			DoUpdate();
+		}
+
+		private void m_btnAdd_Click(object sender, System.EventArgs e)
+		{
+			Add();
+		}
+
+		private void m_btnSearch_Click(object sender, System.EventArgs e)
+		{
+			Search();
+		}
+
+		private void DoUpdate()
+		{
+			Cursor.Current = Cursors.WaitCursor;
+			if(AppObject.mCommand.UpdateSOH(m_txtOrderNo.Text, m_txtProduct.Text, ActualSoh(), stockedCheckBox.Checked))
+			{
+				// This re-checks the entry after a successful update only to choose the message.
+				// textBox3 is overwritten only when a count was actually given.
+				if (IsActualSohEntered())
+				{
+					m_ErrorMsgLbl.Text = "Updated SOH to " + textBox1.Text + "\n" + (stockedCheckBox.Checked ? "Set" : "Cleared" ) + " Restocking Flag";
+					textBox3.Text = textBox1.Text;
+				}
+				else
+				{
+					m_ErrorMsgLbl.Text = (stockedCheckBox.Checked ? "Set" : "Cleared" ) + " Restocking Flag";
+				}
+			}
+			else
+			{
+				m_ErrorMsgLbl.Text = "Did not update SOH" + m_txtName.Text;
+			}		
+			// The counted stock is cleared whether or not the update succeeded.
+			textBox1.Text = string.Empty;
+			m_txtOrderQty.Focus();
+
+			Cursor.Current = Cursors.Default;
+
+		}
+
+		private void Search()
+		{
+			// Min and multiple are reset to "1" before each lookup, so a product that is not
+			// located never inherits the previous product's values.
+			m_minOrder= "1";
+			m_packSize = "1";
+			m_lblOrderQty.Text = "Ordered Qty (Min,Mult)";
+
+			if(ProdLocator.LocateProduct(m_txtProduct.Text, AppObject.mProductData))
+			{
+				// The out parameters overwrite the "1" defaults whenever this call runs. The label
+				// changes only when a non-empty minimum comes back.
+				if(AppObject.mCommand.GetMinOrderQtyForSupplierProduct(m_supplierNumber, AppObject.mProductData.mBarcode, out m_minOrder , out m_packSize )
+					&& m_minOrder != null && m_minOrder.Length > 0)
+				{
+					m_lblOrderQty.Text = "Ordered Qty (" + m_minOrder + "," + m_packSize + ")";
+				}
+				m_ErrorMsgLbl.Text = (QtyOrdered())? "Product already on order" : string.Empty;
+				NewProduct();
+			}
+			else
+			{
+				m_ErrorMsgLbl.Text = "Product not located";
+			}
+		}
+		private bool QtyOrdered()
+		{
+			Cursor.Current = Cursors.WaitCursor;
+
+			string date;
+			string qty;
+
+			// The "0" call is used here only to learn whether the product is already on this
+			// order. Its result sets m_InOrder, which makes Add report "Updated to" instead of
+			// "Added", and on success the existing quantity is copied into the order box.
+			m_InOrder = AppObject.mCommand.UpdateQtyRecieved(m_txtOrderNo.Text, m_txtProduct.Text, "0", out date, out qty);
+
+			if(m_InOrder)
+			{
+				m_txtOrderQty.Text = qty;
+			}
+
+			Cursor.Current = Cursors.Default;
+
+			return m_InOrder;
+		}
+		private void NewProduct()
+		{
+			m_txtOrderQty.Focus();
+			m_txtOrderQty.SelectAll();
+		}
+
+
+		private void m_txtProduct_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			int Key = (int) e.KeyChar;
+			// Enter or Tab on an empty product box does nothing.
+			if(m_txtProduct.Text.Length > 0)
+			{
+				switch (Key)
+				{
+					case 13:
+					case 9:
+					{
+						Search();
+						break;
+					}
+					default:
+						break;
+				}
+			}
+			else
+			{
+				return;
+			}
+		}
+
+		private void textBox1_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			char Key = e.KeyChar;
+			// The length is checked before the pressed key is added, so six characters already
+			// present trigger the warning.
+			if(textBox1.Text.Length > 5)
+			{
+				MessageBox.Show("You have reached the maximum length");
+				textBox1.SelectAll();
+				textBox1.Focus();
+			}
+			else
+			{
+				switch (Key)
+				{
+					case '\r':
+					{
+						DoUpdate();
+					}
+						break;
+					default:
+						break;
+				}
+			}
+		}
+
+		private void m_txtOrderQty_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			int Key = (int) e.KeyChar;
+			// The limit of 7 matches MaxLength 8 in the designer. The key is still processed after
+			// the warning.
+			if(m_txtOrderQty.Text.Length > 7)
+			{
+				MessageBox.Show("You have reached the maximum length");
+				m_txtOrderQty.SelectAll();
+				m_txtOrderQty.Focus();			
+			}
+
+
+			switch (Key)
+			{
+				case 13:
+				{
+					if(m_txtOrderQty.Text.Length > 0)
+					{
+						Add();
+					}
+					break;
+				}
+				default :
+					break;
+			}
+		
+		}
+
+		private void m_txtOrderQty_TextChanged(object sender, System.EventArgs e)
+		{
+			m_btnAdd.Enabled = IsOrderQtyEntered();
+		}
+
+		private bool IsOrderQtyEntered()
+		{
+			if(GetOrderQty() == null)
+				return false;
+			else
+				return true;
+		}
+
+		private string GetOrderQty()
+		{
+			bool val;
+
+			try
+			{
+				Convert.ToDouble(m_txtOrderQty.Text);
+				val = true;
+			}
+			catch
+			{
+				// Every call writes this message as a side effect, including calls made only to
+				// test for a value.
+				m_ErrorMsgLbl.Text = "Order quantity not specified";
+				val = false;
+			}
+
+			if (val)
+				return m_txtOrderQty.Text;
+			else
+				return null;
+		}
+
+		private bool IsActualSohEntered()
+		{
+			if(ActualSohEntered() == null)
+				return false;
+			else
+				return true;
+		}
+		
+		private string ActualSoh()
+		{
+			string actSoh = ActualSohEntered();
+				
+			if(actSoh == null)
+			{
+				// "_" is sent when no counted stock was typed. UpdateSOH still runs, so the
+				// restocking flag can be set or cleared on its own.
+				return "_";
+			}
+			else
+			{
+				return actSoh;
+			}
+
+		}
+
+		private string ActualSohEntered()
+		{
+			bool val;
+
+			try
+			{
+				Convert.ToDouble(textBox1.Text);
+				val = true;
+			}
+			catch
+			{
+				m_ErrorMsgLbl.Text = "Actual Soh quantity not specified";
+				val = false;
+			}
+
+			if (val)
+				return textBox1.Text;
+			else
+				return null;
+		}
+		
+
+		private void buttonTabReceiptOrder_Click(object sender, System.EventArgs e)
+		{
+			AppObject.mApplication = tAppSelection.eReceiptOrder;
+			AppObject.StartSplash(this);
+			Close();		
+		}
+
+		private void buttonOrdering_Click(object sender, System.EventArgs e)
+		{
+		}
+
+		private void buttonStockControl_Click(object sender, System.EventArgs e)
+		{
+			AppObject.mApplication = tAppSelection.eQuickFix;
+			AppObject.StartSplash(this);
+			Close();		
+		}
+
+		private void buttonTabEditOrder_Click(object sender, System.EventArgs e)
+		{
+			AppObject.mApplication = tAppSelection.eEditOrder;
+			AppObject.StartSplash(this);
+			Close();
+		}
+
+
+		private void m_btnCreateOrder_Click(object sender, System.EventArgs e)
+		{
+			// If no supplier was picked from the list, the raw typed text is used as the supplier
+			// code.
+			if (m_supplierNumber == null)
+			{
+				m_supplierNumber = m_txtSupplier.Text;
+			}
+
+			string orderNo;
+			string supplier;
+
+			// On success the box shows the supplier text returned by the create call, replacing
+			// the "number - description" text.
+			if (AppObject.mCommand.CreateOrderFromSupplierCode(m_supplierNumber, out orderNo, out supplier))
+			{
+				m_txtOrderNo.Text = orderNo;
+				m_txtSupplier.Text = supplier;
+				m_txtProduct.Enabled = true;
+				m_btnSearch.Enabled = true;
+			}
+			else
+			{
+				m_txtSupplier.Text = "";				
+				m_txtSupplier.SelectAll();
+				m_txtSupplier.Focus();
+				m_txtProduct.Enabled = false;
+				m_btnSearch.Enabled = false;
+			}
+		}
+
+		private void m_txtSupplier_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
+		{
+			char Key = e.KeyChar;
+			if(m_txtSupplier.Text.Length > 0)
+			{
+				switch (Key)
+				{
+					case '\r':
+					{
+						LookupSupplier();
+						break;
+					}
+					default:
+						break;
+				}
+			}
+
+
+		}
+
+		private void m_btnSupplierSearch_Click(object sender, System.EventArgs e)
+		{
+			LookupSupplier();
+		}
+
+
+		public void LookupSupplier()
+		{
+
+			SearchList SearchForm = new SearchList((int)tCallType.eLookupSupplier,(int)tListType.eSupplierList, m_txtSupplier.Text, false);
+			SearchForm.ShowDialog();
+			// An empty or cancelled selection disables Create, so an order cannot be raised
+			// without a chosen supplier.
+			if((SearchForm.mStrProductNo != null) && (!SearchForm.mStrProductNo.Equals("")))
+			{
+				m_txtSupplier.Text = SearchForm.mStrProductNo.Trim() + " - " + SearchForm.mDescription.Trim();
+				m_supplierNumber = SearchForm.mStrProductNo;
+
+
+				m_btnCreateOrder.Enabled = true;
+			}
+			else
+			{
+				m_btnCreateOrder.Enabled = false;
+			}
+		}
+
+		/// <summary>
+		/// Read-only boxes and the Stocked checkbox send focus back to the product box, so a scan
+		/// always lands there. Toggling Stocked moves focus as well.
+		/// </summary>
+		private void Static_OnGotFocus(object sender, System.EventArgs e)
+		{
+			m_txtProduct.SelectAll();
+			m_txtProduct.Focus();		
+		}
+
+		
+	}
+}
