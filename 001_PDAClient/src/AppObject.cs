@@ -17,17 +17,6 @@ namespace PDAClient
 		eQuit,        // 8
 		eNone         // 9
 	}
-	public enum tListType
-	{
-		eTypeIEU,        // 0
-		eTypeClass,      // 1
-		eTypeBrand,      // 2
-		eTypeDepartment, // 3
-		eTypeCompany,    // 4
-		eTypePricePolicy,// 5
-		eTypeLocation,   // 6
-		eTypeProduct     // 7
-	}
 	public class AppObject
 	{
 		static public CommandIf mCommand = new CommandIf();

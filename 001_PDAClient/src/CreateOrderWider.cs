@@ -144,6 +144,7 @@ namespace PDAClient
 			this.m_txtOrderQty.Size = new System.Drawing.Size(62, 21);
 			this.m_txtOrderQty.TabIndex = 7;
 			this.m_txtOrderQty.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.m_txtOrderQty_KeyPress);
+			this.m_txtOrderQty.TextChanged += new System.EventHandler(this.m_txtOrderQty_TextChanged);
 			// 
 			// m_lblOrderQty
 			// 
@@ -420,6 +421,7 @@ namespace PDAClient
 		private void AddProduct_Load(object sender, System.EventArgs e)
 		{
 			AppObject.StopSplash();
+			SplashScreen.StopSplash(m_splash);
 			Utilities.OffSet(this);
 		
 			// With the "PDE" preference the search button starts disabled. Creating an order

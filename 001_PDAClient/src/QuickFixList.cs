@@ -22,7 +22,9 @@ namespace PDAClient
 		/// <summary>
 		/// Count marker for loops; it is not a real category.
 		/// </summary>
-		eTypeEnd = 7
+		eTypeEnd = 7,
+		eTypeProduct = 7,
+		eSupplierList = 7
 	};
 	
 	/// <summary>

@@ -1,0 +1,49 @@
+using WirelessLib;
+using Xunit;
+
+namespace PDAClient.Tests
+{
+	public class WirelessLibTests
+	{
+		[Fact]
+		public void RequestXmlHoldsEachFieldOnceAndStartsFreshEachTime()
+		{
+			XmlProtocol request = new XmlProtocol();
+			request.AddNewTag("CommandId", "PriceFix");
+			request.AddNewTag("Barcode", "123");
+			request.AddNewTag("Barcode", "456");
+			Assert.False(request.AddNewTag("", "x"));
+			Assert.False(request.AddNewTag("Price", null));
+
+			Assert.Equal("<Pda><CommandId>PriceFix</CommandId><Barcode>456</Barcode></Pda>", request.CollectionToXml());
+			Assert.Equal("<Pda><CommandId>PriceFix</CommandId><Barcode>456</Barcode></Pda>", request.CollectionToXml());
+		}
+
+		[Fact]
+		public void FlatReplyIsReadIntoTheCollection()
+		{
+			XmlProtocol reply = new XmlProtocol();
+			Assert.True(reply.XmlToCollection("<Pda><Status>Ok</Status><Soh>12</Soh></Pda>"));
+			Assert.Equal("Ok", reply["Status"]);
+			Assert.Equal("12", reply["Soh"]);
+
+			XmlProtocol broken = new XmlProtocol();
+			Assert.False(broken.XmlToCollection("<Pda><Status>Ok</Pda>"));
+		}
+
+		[Fact]
+		public void ListRecordsRoundTripAsKeyAndName()
+		{
+			XmlProtocol server = new XmlProtocol();
+			server.CollectionToXmlData("Item", "DAIRY", "VALLEY DAIRY CO");
+			server.CollectionToXmlData("Item", "BAKERY", "CORNER BAKERY");
+			string xml = server.ToXmlData();
+			Assert.Equal("", server.ToXmlData());
+
+			XmlProtocol client = new XmlProtocol();
+			Assert.True(client.XmlDataToCollection(xml));
+			Assert.Equal(new[] { "DAIRY", "BAKERY" }, client.AllKeys);
+			Assert.Equal("CORNER BAKERY", client["BAKERY"]);
+		}
+	}
+}
