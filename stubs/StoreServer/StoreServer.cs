@@ -148,7 +148,10 @@ namespace StoreServer
 				reply.CollectionToXmlData("Item", row[0], row[1]);
 			Log(rows.Count + " rows", logFields);
 			string xml = reply.ToXmlData();
-			return (xml.Length > 0) ? xml : Reply(true, new XmlProtocol());
+			if (xml.Length > 0)
+				return xml;
+			reply.AddNewTag("Status", "Ok");
+			return reply.CollectionToXml();
 		}
 		#endregion
 
