@@ -635,7 +635,7 @@ namespace PDAClient
 
 		private void m_txtOrderQty_TextChanged(object sender, System.EventArgs e)
 		{
-			m_btnAdd.Enabled = IsOrderQtyEntered();
+			m_btnAdd.Enabled = m_txtOrderQty.Text.Length > 0 && IsOrderQtyEntered();
 		}
 
 		private bool IsOrderQtyEntered()
@@ -654,8 +654,6 @@ namespace PDAClient
 			}
 			catch
 			{
-				// Parsing also runs on every TextChanged and Add check, so this message can
-				// replace an earlier status text whenever the box is blank or not a number.
 				m_ErrorMsgLbl.Text = "Order quantity not specified";
 				valid = false;
 			}

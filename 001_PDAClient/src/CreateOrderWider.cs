@@ -652,7 +652,7 @@ namespace PDAClient
 
 		private void m_txtOrderQty_TextChanged(object sender, System.EventArgs e)
 		{
-			m_btnAdd.Enabled = IsOrderQtyEntered();
+			m_btnAdd.Enabled = m_txtOrderQty.Text.Length > 0 && IsOrderQtyEntered();
 		}
 
 		private bool IsOrderQtyEntered()
@@ -674,8 +674,6 @@ namespace PDAClient
 			}
 			catch
 			{
-				// Every call writes this message as a side effect, including calls made only to
-				// test for a value.
 				m_ErrorMsgLbl.Text = "Order quantity not specified";
 				val = false;
 			}

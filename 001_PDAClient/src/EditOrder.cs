@@ -592,7 +592,7 @@ namespace PDAClient
 
 		private void m_txtOrderQty_TextChanged(object sender, System.EventArgs e)
 		{
-			this.m_btnAdd.Enabled = IsOrderQtyEntered();
+			this.m_btnAdd.Enabled = m_txtOrderQty.Text.Length > 0 && IsOrderQtyEntered();
 		}
 
 		private bool IsOrderQtyEntered()

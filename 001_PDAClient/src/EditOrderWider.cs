@@ -637,7 +637,7 @@ namespace PDAClient
 
 		private void m_txtOrderQty_TextChanged(object sender, System.EventArgs e)
 		{
-			this.m_btnAdd.Enabled = this.IsOrderQtyEntered();
+			this.m_btnAdd.Enabled = this.m_txtOrderQty.Text.Length > 0 && this.IsOrderQtyEntered();
 		}
 
 		private Boolean IsOrderQtyEntered()

@@ -140,7 +140,15 @@ namespace PDAClient
 			foreach (ListViewItem item in m_list.Items)
 			{
 				if (item.Checked)
+				{
 					m_orders.Add(item.Text);
+					// With no row highlighted the first ticked row is the one chosen.
+					if (mStrProductNo == null)
+					{
+						mStrProductNo = item.Text;
+						mDescription = item.SubItems[1].Text;
+					}
+				}
 			}
 			// With nothing ticked the chosen row stands for the selection.
 			if (m_orders.Count == 0 && mStrProductNo != null)

@@ -116,6 +116,7 @@ namespace WirelessLib
 							// The outer wrapper element is also taken as a key, so it is stored
 							// under its own name when its end tag is reached.
 							key = xmlReader.Name;
+							val = "";
 							break;
 						case XmlNodeType.Whitespace:
 							val = "";
@@ -124,8 +125,7 @@ namespace WirelessLib
 							val = xmlReader.Value;
 							break;
 						case XmlNodeType.EndElement:
-							// An empty element leaves the previous value in val, so it receives
-							// the value of the element before it.
+							// Each element starts with an empty value, so an empty element reads as "".
 							this.Set(key,val);
 							break;
 						default:

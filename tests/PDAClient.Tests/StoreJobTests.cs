@@ -65,7 +65,7 @@ namespace PDAClient.Tests
 		{
 			AppObject.mSearchPreference = "PDE";
 			Assert.True(AppObject.mCommand.GetProductDetails("9300000000011", AppObject.mProductData));
-			Assert.Contains("Barcode=/9300000000011 -> Ok", mStore.LastLog("ProductDetails"));
+			Assert.True(mStore.Logged("ProductDetails Barcode=/9300000000011 ", "-> Ok"));
 		}
 
 		[Fact]
@@ -136,9 +136,9 @@ namespace PDAClient.Tests
 			Ui.Call(screen, "m_btnUpdate_Click", null, EventArgs.Empty);
 			screen.Close();
 
-			Assert.EndsWith("Barcode=9300000000035 ChangeType=3 ChangeValue=D20 Stocked=Y -> Ok", mStore.LastLog("QuickFix"));
-			Assert.Contains(mStore.Lines, l => l.StartsWith("QueueLabels Barcode=9300000000035 Number=2 Type=1") && l.EndsWith("Ok"));
-			Assert.Contains(mStore.Lines, l => l.StartsWith("QueueLabels Barcode=9300000000035 Number=1 Type=0") && l.EndsWith("Ok"));
+			Assert.True(mStore.Logged("QuickFix ", " Barcode=9300000000035 ChangeType=3 ChangeValue=D20 Stocked=Y -> Ok"));
+			Assert.True(mStore.Logged("QueueLabels Barcode=9300000000035 Number=2 Type=1", "Ok"));
+			Assert.True(mStore.Logged("QueueLabels Barcode=9300000000035 Number=1 Type=0", "Ok"));
 			Assert.True(Product("9300000000035").mIsStocked);
 			Assert.True(AppObject.mUseStockControlData);
 		}
@@ -170,6 +170,7 @@ namespace PDAClient.Tests
 
 			Ui.Set(screen, "m_txtOrderQty", "12");
 			Ui.Call(screen, "m_btnAdd_Click", null, EventArgs.Empty);
+			Assert.Equal("Added 12 X FULL CREAM MILK 2L", Ui.Get<Label>(screen, "m_ErrorMsgLbl").Text);
 
 			string received, ordered;
 			Assert.True(AppObject.mCommand.UpdateQtyRecieved(orderNo, "9300000000011", "0", out received, out ordered));
@@ -191,6 +192,7 @@ namespace PDAClient.Tests
 
 			Ui.Set(screen, "m_txtOrderQty", "36");
 			Ui.Call(screen, "m_btnAdd_Click", null, EventArgs.Empty);
+			Assert.Equal("Updated to 36 order for MILK CHOCOLATE 200G", Ui.Get<Label>(screen, "m_ErrorMsgLbl").Text);
 			string received, ordered;
 			Assert.True(AppObject.mCommand.UpdateQtyRecieved("5002", "9300000000042", "0", out received, out ordered));
 			Assert.Equal("36", ordered);
@@ -211,7 +213,6 @@ namespace PDAClient.Tests
 			Ui.Answering(() => screen.LookupOrders(), list =>
 			{
 				list.m_list.Items[0].Checked = true;
-				list.m_list.Items[0].Selected = true;
 				Ui.Ok(list);
 			});
 			Assert.Equal("5001", Ui.Get<TextBox>(screen, "m_txtOrder").Text);

@@ -49,18 +49,18 @@ namespace PDAClient.Tests
 		}
 
 		/// <summary>
-		/// The server's log line for the newest request of the given command.
+		/// Whether the server logged a line with this start and end; its output is read on another
+		/// thread, so the line may come in after the client has its reply.
 		/// </summary>
-		public string LastLog(string command)
+		public bool Logged(string start, string end)
 		{
-			for (int i = 0; i < 50; i++)
+			for (int i = 0; i < 100; i++)
 			{
-				string line = Lines.LastOrDefault(l => l.StartsWith(command + " "));
-				if (line != null)
-					return line;
+				if (Lines.Any(l => l.StartsWith(start) && l.EndsWith(end)))
+					return true;
 				Thread.Sleep(50);
 			}
-			return null;
+			return false;
 		}
 
 		public void Dispose()

@@ -27,6 +27,15 @@ namespace PDAClient.Tests
 			Assert.Equal("Ok", reply["Status"]);
 			Assert.Equal("12", reply["Soh"]);
 
+			XmlProtocol empty = new XmlProtocol();
+			Assert.True(empty.XmlToCollection("<Pda><Status>Ok</Status><PromoPrice></PromoPrice><Soh>3</Soh></Pda>"));
+			Assert.Equal("", empty["PromoPrice"]);
+			Assert.Equal("3", empty["Soh"]);
+			XmlProtocol request = new XmlProtocol();
+			Assert.True(request.XmlToCollection("<Pda><CommandId>QueueLabels</CommandId><Type>1</Type><MyName /></Pda>"));
+			Assert.NotEqual("1", request["MyName"]);
+			Assert.Equal("1", request["Type"]);
+
 			XmlProtocol broken = new XmlProtocol();
 			Assert.False(broken.XmlToCollection("<Pda><Status>Ok</Pda>"));
 		}
