@@ -42,7 +42,7 @@ namespace PDAClient
 
           foreach (IPAddress addr in mHost.AddressList)
 					{
-						short portNumber = Convert.ToInt16(mSettings.mPortNumber);						// Convert the port number to an integer
+						int portNumber = Convert.ToInt32(mSettings.mPortNumber);						// Convert the port number to an integer
 						IPEndPoint endPoint = new IPEndPoint(addr, portNumber);						// Create an endpoint
 						
 						// Only IPv4 addresses are tried, matching the InterNetwork socket created
@@ -90,6 +90,7 @@ namespace PDAClient
 			}
 			catch 
 			{
+				mSocket.Close();
 			}
 			return(false);
 		}
@@ -190,6 +191,8 @@ namespace PDAClient
 						response.Append(System.Text.Encoding.ASCII.GetString(bytes,0,numbytes) );
 						started = true;
 					}
+					else if ( !started )
+						throw new SocketException((int)SocketError.ConnectionReset);	// Closed before any reply came
 				}
 				else 
 				{

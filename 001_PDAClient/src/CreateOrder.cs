@@ -595,9 +595,8 @@ namespace PDAClient
 			char c = e.KeyChar;
 
 			// The length is checked before the key is applied, so this fires when a seventh key is
-			// pressed on six characters, including Enter; Enter on a full box shows the message
-			// and never updates.
-			if (textBox1.Text.Length > 5)
+			// pressed on six characters; Enter on a full box still updates.
+			if (textBox1.Text.Length > 5 && c != 13)
 			{
 				MessageBox.Show("You have reached the maximum length");
 				textBox1.SelectAll();
@@ -649,7 +648,7 @@ namespace PDAClient
 
 			try
 			{
-				Convert.ToDouble( m_txtOrderQty.Text );
+				Convert.ToInt32( m_txtOrderQty.Text );
 				valid = true;
 			}
 			catch
@@ -736,11 +735,12 @@ namespace PDAClient
                 // code, while m_supplierNumber keeps the code for later lookups.
                 m_txtSupplier.Text = suppliername; 
                 m_txtProduct.Enabled = true;
-                m_btnSearch.Enabled = true;
+                m_btnSearch.Enabled = AppObject.mSearchPreference != "PDE";
             }
             else
             {
                 m_txtSupplier.Text = "";
+                m_supplierNumber = null;
                 m_txtSupplier.SelectAll();
                 m_txtSupplier.Focus();
                 m_txtProduct.Enabled = false;
@@ -785,6 +785,7 @@ namespace PDAClient
                 m_btnCreateOrder.Enabled = false;
                 m_supplierNumber = "";
             }
+            ol.Dispose();
         }
 
         /// <summary>

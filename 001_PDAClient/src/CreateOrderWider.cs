@@ -424,8 +424,8 @@ namespace PDAClient
 			SplashScreen.StopSplash(m_splash);
 			Utilities.OffSet(this);
 		
-			// With the "PDE" preference the search button starts disabled. Creating an order
-			// enables it again.
+			// With the "PDE" preference the search button starts disabled and creating an order
+			// leaves it so.
 			if(AppObject.mSearchPreference == "PDE")
 			{
 				m_btnSearch.Enabled = false;
@@ -441,8 +441,7 @@ namespace PDAClient
 			Cursor.Current = Cursors.WaitCursor;
 			if(IsOrderQtyEntered())
 			{
-				// GetOrderQty only proves the text parses as a double. This integer conversion is
-				// the stricter check applied to the same text.
+				// GetOrderQty has already proved the text a whole number, so this conversion holds.
 				if(!AppObject.mProductData.ValidateOrderQty(Convert.ToInt32(GetOrderQty()), m_minOrder, m_packSize))
 				{
 					m_txtOrderQty.Focus();
@@ -600,7 +599,7 @@ namespace PDAClient
 			char Key = e.KeyChar;
 			// The length is checked before the pressed key is added, so six characters already
 			// present trigger the warning.
-			if(textBox1.Text.Length > 5)
+			if(textBox1.Text.Length > 5 && Key != '\r')
 			{
 				MessageBox.Show("You have reached the maximum length");
 				textBox1.SelectAll();
@@ -669,7 +668,7 @@ namespace PDAClient
 
 			try
 			{
-				Convert.ToDouble(m_txtOrderQty.Text);
+				Convert.ToInt32(m_txtOrderQty.Text);
 				val = true;
 			}
 			catch
@@ -776,11 +775,12 @@ namespace PDAClient
 				m_txtOrderNo.Text = orderNo;
 				m_txtSupplier.Text = supplier;
 				m_txtProduct.Enabled = true;
-				m_btnSearch.Enabled = true;
+				m_btnSearch.Enabled = AppObject.mSearchPreference != "PDE";
 			}
 			else
 			{
 				m_txtSupplier.Text = "";				
+				m_btnCreateOrder.Enabled = false;
 				m_txtSupplier.SelectAll();
 				m_txtSupplier.Focus();
 				m_txtProduct.Enabled = false;
@@ -833,6 +833,7 @@ namespace PDAClient
 			{
 				m_btnCreateOrder.Enabled = false;
 			}
+			SearchForm.Dispose();
 		}
 
 		/// <summary>

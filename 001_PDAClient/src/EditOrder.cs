@@ -556,7 +556,7 @@ namespace PDAClient
 			char keyChar = e.KeyChar;
 			// The check runs before the pressed key is added, so a sixth character is the last one
 			// accepted.
-			if (this.textBox1.Text.Length > 5) 
+			if (this.textBox1.Text.Length > 5 && keyChar != '\r' && keyChar != '\t') 
 			{
 				MessageBox.Show("You have reached the maximum length");
 				this.textBox1.SelectAll();
@@ -601,7 +601,7 @@ namespace PDAClient
 		}
 
 		/// <summary>
-		/// This returns the text only if it parses as a number, else null. A failed parse writes an
+		/// This returns the text only if it is a whole number, else null. A failed parse writes an
 		/// error to the label, so every validity check can change the message shown.
 		/// </summary>
 		private string GetOrderQty()
@@ -609,7 +609,7 @@ namespace PDAClient
 			bool valid;
 			try 
 			{
-				Convert.ToDouble(m_txtOrderQty.Text);
+				Convert.ToInt32(m_txtOrderQty.Text);
 				valid = true;
 			}
 			catch 
@@ -711,6 +711,7 @@ namespace PDAClient
 				m_txtOrder.Text	= slist.mStrProductNo.Trim();
 				lastOrderNo		= slist.mStrProductNo;
 			}
+			slist.Dispose();
 
 			// Product entry is disabled until the order resolves to a supplier with a non-empty
 			// name. The supplier number it returns is needed for the min/mult lookup.
@@ -724,7 +725,7 @@ namespace PDAClient
 				if( m_txtSupplier.Text != "" )
 				{
 					m_txtProduct.Enabled = true;
-					m_btnSearch.Enabled  = true;
+					m_btnSearch.Enabled  = AppObject.mSearchPreference != "PDE";
 				}
 			}
 			else

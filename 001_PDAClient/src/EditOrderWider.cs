@@ -396,7 +396,7 @@ namespace PDAClient
 
 			Utilities.OffSet(this);
 			// With the "PDE" search preference, the product search button stays disabled from load
-			// onward. A later order lookup enables it again.
+			// onward, an order lookup included.
 			if(AppObject.mSearchPreference=="PDE")
 			{
 				m_btnSearch.Enabled = false;
@@ -600,7 +600,7 @@ namespace PDAClient
 
 			// The length is checked before the pressed key is added, so the message appears once
 			// more than 5 characters are already present.
-			if ( textBox1.Text.Length > 5 )
+			if ( textBox1.Text.Length > 5 && key != 13 && key != 9 )
 			{
 				MessageBox.Show("You have reached the maximum length");
 				textBox1.SelectAll();
@@ -650,7 +650,7 @@ namespace PDAClient
 			Boolean bOK;
 			try
 			{
-				Convert.ToDouble(m_txtOrderQty.Text);
+				Convert.ToInt32(m_txtOrderQty.Text);
 				bOK = true;
 			}
 			catch
@@ -777,6 +777,7 @@ namespace PDAClient
 				m_txtOrder.Text=sl.mStrProductNo.Trim();
 				lastOrder=sl.mStrProductNo;
 			}
+			sl.Dispose();
 			// Product entry is locked until the order lookup returns a supplier with a non-empty
 			// name.
 			m_txtProduct.Enabled = false;
@@ -793,7 +794,7 @@ namespace PDAClient
 				{
 
 					m_txtProduct.Enabled = true;
-					m_btnSearch.Enabled = true;
+					m_btnSearch.Enabled = AppObject.mSearchPreference != "PDE";
 				}
 			}
 			else

@@ -161,7 +161,7 @@ namespace PDAClient
         Int64 id = System.Convert.ToInt64(ProductId);
         return this.FindProduct( ProductId , Product );
       }
-      catch(Exception)
+      catch(Exception e) when (e is FormatException || e is OverflowException)
       {
         return this.SearchForProduct( ProductId , Product );
       }

@@ -174,6 +174,7 @@ namespace PDAClient
 
 				RefreshListItems();
 			}
+			dlg.Dispose();
 
 			textBox1.SelectAll();
 			textBox1.Focus();

@@ -440,6 +440,7 @@ namespace PDAClient
     {
       QuickFixList catList = new QuickFixList();
       catList.ShowDialog();
+      catList.Dispose();
       // The list dialog edits the shared quick-fix list directly; Quick Fix is switched off
       // whenever it comes back empty, because Quick Fix needs at least one line.
       if (AppObject.mStockControlData.m_quickFixList.Count <= 0)
@@ -512,11 +513,11 @@ namespace PDAClient
 
     private void textBoxProdCount_TextChanged(object sender, System.EventArgs e)
     {
-			// The length limit is only warned about, not enforced: the text stays over four
-			// characters and is stored as entered.
+			// Past four characters the warning is shown and the text is cut back to four.
 			if (this.textBoxProdCount.TextLength > 4)
 			{
 				MessageBox.Show("You have reached the maximum length");
+				this.textBoxProdCount.Text = this.textBoxProdCount.Text.Substring(0, 4);
 				this.textBoxProdCount.SelectAll();
 				this.textBoxProdCount.Focus();
 			}
@@ -529,6 +530,7 @@ namespace PDAClient
 			if (this.textBoxShelfCount.TextLength > 3)
 			{
 				MessageBox.Show("You have reached the maximum length");
+				this.textBoxShelfCount.Text = this.textBoxShelfCount.Text.Substring(0, 3);
 				this.textBoxShelfCount.SelectAll();
 				this.textBoxShelfCount.Focus();
 			}

@@ -451,7 +451,7 @@ namespace PDAClient
 				m_txtProduct.SelectAll();
 				return true;
 			}
-			return false;
+			return (GetReceivedQty() == null);
 		}
 
 		private bool TryAppend()
@@ -500,8 +500,8 @@ namespace PDAClient
 			char c = e.KeyChar;
 
 			// Checked before the key is applied, so this fires only once the text is already six
-			// or more characters long.
-			if(m_txtReceivedQty.Text.Length>5)
+			// or more characters long; Enter still goes through.
+			if(m_txtReceivedQty.Text.Length>5 && c != '\r')
 			{
 				MessageBox.Show("You have reached the maximum length");
 				m_txtReceivedQty.SelectAll();
@@ -580,6 +580,7 @@ namespace PDAClient
 					break;
 				}
 			}
+			sr.Dispose();
 			ProdLocator.source = new PDAClient.products.ProductsInOrderSource(m_txtOrder.Text);
 		}
 
@@ -591,12 +592,14 @@ namespace PDAClient
 			{
 				case '\r': // Recognised for a carriage return
 					string order, desc;
-					// Entry stays disabled when the order is not found, but the product source is
+					// Entry is turned off when the order is not found, but the product source is
 					// still rebuilt from the typed text.
 					if ( AppObject.mCommand.GetOrderFromOrderNo( m_txtOrder.Text, out order, out desc ) )
 					{
 						EnableProduct(true);
 					}
+					else
+						EnableProduct(false);
 					ProdLocator.source = new PDAClient.products.ProductsInOrderSource(m_txtOrder.Text);
 					break;
 			}
@@ -608,7 +611,7 @@ namespace PDAClient
 		private void EnableProduct(bool enable)
 		{
 			m_txtProduct.Enabled = enable;
-			m_btnSearch.Enabled = enable;
+			m_btnSearch.Enabled = enable && AppObject.mSearchPreference != "PDE";
 			label1.Visible = enable;
 			m_txtProduct.Visible = enable;
 			textBox2.Visible = enable;

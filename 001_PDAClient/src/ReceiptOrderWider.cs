@@ -422,7 +422,7 @@ namespace PDAClient
 				m_txtProduct.SelectAll();
 				return true;
 			}
-			return false;
+			return GetReceivedQty() == null;
 		}
 
 		/// <summary>
@@ -471,7 +471,7 @@ namespace PDAClient
 			char key = e.KeyChar;
 
 			// Text holds the length before this key is added, so this fires on the 6th key.
-			if (m_txtReceivedQty.Text.Length > 5)	// 6th key press
+			if (m_txtReceivedQty.Text.Length > 5 && key != (char)(System.Windows.Forms.Keys.Return))	// 6th key press
 			{
 				MessageBox.Show("You have reached the maximum length");
 				m_txtReceivedQty.SelectAll();
@@ -549,6 +549,7 @@ namespace PDAClient
 					break;
 				}
 			}
+			usrDialog.Dispose();
 
 			// Rebuilt even when no order resolved, so the source always follows the text in the
 			// order box.
@@ -566,6 +567,8 @@ namespace PDAClient
 				{
 					EnableProduct(true);
 				}
+				else
+					EnableProduct(false);
 
 				ProdLocator.source = new PDAClient.products.ProductsInOrderSource(m_txtOrder.Text);
 			}
@@ -574,7 +577,7 @@ namespace PDAClient
 		void EnableProduct(bool enable)
 		{		
 			m_txtProduct.Enabled	= enable;
-			m_btnSearch.Enabled		= enable;
+			m_btnSearch.Enabled		= enable && AppObject.mSearchPreference != "PDE";
 			label1.Visible			= enable;
 			m_txtProduct.Visible	= enable;
 			textBox2.Visible		= enable;

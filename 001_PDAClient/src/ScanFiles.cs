@@ -53,9 +53,9 @@ namespace PDAClient
 				bSucceed = false;							  
 			}
 			
-			// The price file is opened whatever happened to the data file, and bSucceed is set
-			// again from it. A data-file failure can therefore still return true, with mWriter
-			// left null.
+			// The price file is opened only once the data file is open.
+			if (!bSucceed)
+				return false;
 			string Pfilepath = mExportPath + "\\" +  mPriceFilename + mExtension;
 			mPriceWriter = null;
 			if (File.Exists(Pfilepath))

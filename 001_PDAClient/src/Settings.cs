@@ -88,6 +88,7 @@ namespace PDAClient
 		public void SaveConfig(String pName, String pIp, String pSearchPreference, String pPlatform)
 		{
 			String fileName = GetApplicationDirectory() + "\\" + mFileName;
+			XmlTextWriter myWriter = null;
 			
 			try
 			{
@@ -103,7 +104,7 @@ namespace PDAClient
 				fileStream.Close();
 
 				// A null encoding writes UTF-8 with no XML declaration.
-				XmlTextWriter myWriter = new XmlTextWriter(fileName,null);
+				myWriter = new XmlTextWriter(fileName,null);
 
 				if(myWriter != null)
 				{
@@ -123,6 +124,11 @@ namespace PDAClient
 			catch (SystemException ex)
 			{
 				MessageBox.Show("Error Saving Config File.\n\n" + ex.ToString());
+			}
+			finally
+			{
+				if(myWriter != null)
+					myWriter.Close();
 			}
 		}
 		#endregion 

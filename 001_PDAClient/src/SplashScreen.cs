@@ -502,6 +502,7 @@ namespace PDAClient
 		{
 			QuickFixList	qf = new PDAClient.QuickFixList();
 			qf.ShowDialog();
+			qf.Dispose();
 			if (AppObject.mStockControlData.m_quickFixList.Count <= 0)
 			{
 				AppObject.mStockControlData.m_quickFix = false;
@@ -573,6 +574,7 @@ namespace PDAClient
 			if (textBoxProdCount.TextLength > 5)
 			{
 				MessageBox.Show("You have reached the maximum length");
+				textBoxProdCount.Text = textBoxProdCount.Text.Substring(0, 5);
 				textBoxProdCount.SelectAll();
 				textBoxProdCount.Focus();
 			}
@@ -583,6 +585,7 @@ namespace PDAClient
 			if (textBoxShelfCount.TextLength > 3)
 			{
 				MessageBox.Show("You have reached the maximum length");
+				textBoxShelfCount.Text = textBoxShelfCount.Text.Substring(0, 3);
 				textBoxShelfCount.SelectAll();
 				textBoxShelfCount.Focus();
 			}

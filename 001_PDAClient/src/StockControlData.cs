@@ -35,9 +35,10 @@ namespace PDAClient
           AppObject.mCommand.QuickFix(barCode, kvp.Key, kvp.Value.Key, ShelfToStockString  );
         }
       }
-      else if (m_markAsStocked && ! m_hiddenStocked)
+      else if (m_markAsStocked && ! AppObject.mProductData.mIsStocked)
       {
-        // Uses the current product's barcode from AppObject, not the barCode argument.
+        // Uses the current product's barcode and stocked flag from AppObject, not the barCode
+        // argument.
         AppObject.mCommand.UpdateSOH("-1", AppObject.mProductData.mBarcode, "_", m_markAsStocked);
       }
       if (m_queueLabels)

@@ -113,10 +113,11 @@ namespace WirelessLib
 					switch(xmlReader.NodeType)
 					{
 						case XmlNodeType.Element:
-							// The outer wrapper element is also taken as a key, so it is stored
-							// under its own name when its end tag is reached.
+							// An empty element such as <X /> has no end tag, so it is stored here.
 							key = xmlReader.Name;
 							val = "";
+							if (xmlReader.IsEmptyElement)
+								this.Set(key,val);
 							break;
 						case XmlNodeType.Whitespace:
 							val = "";
@@ -126,7 +127,9 @@ namespace WirelessLib
 							break;
 						case XmlNodeType.EndElement:
 							// Each element starts with an empty value, so an empty element reads as "".
-							this.Set(key,val);
+							// Only the element just read is stored; the outer wrapper's end tag is not.
+							if (xmlReader.Name == key)
+								this.Set(key,val);
 							break;
 						default:
 							val = "unknown node type";

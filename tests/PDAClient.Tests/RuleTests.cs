@@ -1,4 +1,7 @@
+using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Windows.Forms;
 using Xunit;
 
@@ -38,6 +41,24 @@ namespace PDAClient.Tests
 			Assert.Equal("4", QueueLabelsWorker.GetQuantity("4"));
 			Assert.Null(QueueLabelsWorker.GetQuantity("four"));
 			Assert.Null(QueueLabelsWorker.GetQuantity(""));
+		}
+
+		[Fact]
+		public void ServerThatClosesBeforeReplyingIsAnErrorNotAHang()
+		{
+			// Linux hands out listening ports above 32767.
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			ClientSocket client = new ClientSocket();
+			client.mSettings.mPortNumber = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+			Assert.Empty(Ui.Answering(() => Assert.True(client.Connect())));
+
+			listener.AcceptSocket().Close();
+			listener.Stop();
+			bool hung = false;
+			using (new System.Threading.Timer(_ => { hung = true; client.mSocket.Close(); }, null, 10000, -1))
+				Ui.Answering(() => Assert.Throws<SocketException>(() => client.Receive(0)));
+			Assert.False(hung);
 		}
 
 		[Fact]

@@ -141,12 +141,29 @@ namespace PDAClient.Tests
 			Assert.True(mStore.Logged("QueueLabels Barcode=9300000000035 Number=1 Type=0", "Ok"));
 			Assert.True(Product("9300000000035").mIsStocked);
 			Assert.True(AppObject.mUseStockControlData);
+
+			// Marking stocked goes by the product on the screen, not by the one before it.
+			Assert.True(AppObject.mCommand.UpdateSOH("-1", "9300000000028", "_", false));
+			AppObject.mProductData = Product("9300000000028");
+			AppObject.mStockControlData = new StockControlData { m_hiddenStocked = true };
+			QuickFix next = new QuickFix(AppObject.mProductData, mMenu);
+			next.Show();
+			Ui.Call(next, "m_btnUpdate_Click", null, EventArgs.Empty);
+			next.Close();
+			Assert.True(Product("9300000000028").mIsStocked);
 		}
 
 		[Fact]
 		public void CreateOrderAddsAProductWithTheMinimumAndMultipleRule()
 		{
 			CreateOrder screen = new CreateOrder(mMenu);
+			Ui.Set(screen, "m_txtSupplier", "NOSUCH");
+			Ui.Call(screen, "m_btnCreateOrder_Click", null, EventArgs.Empty);
+			Assert.Equal("", Ui.Get<TextBox>(screen, "m_txtOrderNo").Text);
+			Ui.Set(screen, "m_txtSupplier", "BAKERY");
+			Ui.Call(screen, "m_btnCreateOrder_Click", null, EventArgs.Empty);
+			Assert.Equal("CORNER BAKERY", Ui.Get<TextBox>(screen, "m_txtSupplier").Text);
+
 			Ui.Set(screen, "m_txtSupplier", "DAIRY");
 			var seen = Ui.Answering(() => screen.LookupSupplier(), Pick(0));
 			Assert.Equal("SearchList", Assert.Single(seen));
@@ -162,6 +179,9 @@ namespace PDAClient.Tests
 			Assert.Equal("Ordered Qty (6,6)", Ui.Get<Label>(screen, "m_lblOrderQty").Text);
 
 			Ui.Set(screen, "m_txtOrderQty", "x");
+			Assert.False(Ui.Get<Button>(screen, "m_btnAdd").Enabled);
+			Ui.Set(screen, "m_txtOrderQty", "1.5");
+			Ui.Enter(screen, "m_txtOrderQty_KeyPress");
 			Assert.False(Ui.Get<Button>(screen, "m_btnAdd").Enabled);
 			Ui.Set(screen, "m_txtOrderQty", "4");
 			Assert.True(Ui.Get<Button>(screen, "m_btnAdd").Enabled);
@@ -190,6 +210,9 @@ namespace PDAClient.Tests
 			Assert.Equal("Product already on order", Ui.Get<Label>(screen, "m_ErrorMsgLbl").Text);
 			Assert.Equal("24", Ui.Get<TextBox>(screen, "m_txtOrderQty").Text);
 
+			Ui.Set(screen, "m_txtOrderQty", "1.5");
+			Ui.Enter(screen, "m_txtOrderQty_KeyPress");
+			Assert.False(Ui.Get<Button>(screen, "m_btnAdd").Enabled);
 			Ui.Set(screen, "m_txtOrderQty", "36");
 			Ui.Call(screen, "m_btnAdd_Click", null, EventArgs.Empty);
 			Assert.Equal("Updated to 36 order for MILK CHOCOLATE 200G", Ui.Get<Label>(screen, "m_ErrorMsgLbl").Text);

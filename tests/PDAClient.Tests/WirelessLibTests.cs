@@ -26,14 +26,16 @@ namespace PDAClient.Tests
 			Assert.True(reply.XmlToCollection("<Pda><Status>Ok</Status><Soh>12</Soh></Pda>"));
 			Assert.Equal("Ok", reply["Status"]);
 			Assert.Equal("12", reply["Soh"]);
+			Assert.True(reply.XmlToCollection("<Pda>\n  <Status>Ok</Status>\n  <Soh>7</Soh>\n</Pda>"));
+			Assert.Equal("7", reply["Soh"]);
 
 			XmlProtocol empty = new XmlProtocol();
 			Assert.True(empty.XmlToCollection("<Pda><Status>Ok</Status><PromoPrice></PromoPrice><Soh>3</Soh></Pda>"));
 			Assert.Equal("", empty["PromoPrice"]);
 			Assert.Equal("3", empty["Soh"]);
 			XmlProtocol request = new XmlProtocol();
-			Assert.True(request.XmlToCollection("<Pda><CommandId>QueueLabels</CommandId><Type>1</Type><MyName /></Pda>"));
-			Assert.NotEqual("1", request["MyName"]);
+			Assert.True(request.XmlToCollection("<Pda><CommandId>QueueLabels</CommandId><MyName /><Type>1</Type></Pda>"));
+			Assert.Equal("", request["MyName"]);
 			Assert.Equal("1", request["Type"]);
 
 			XmlProtocol broken = new XmlProtocol();
