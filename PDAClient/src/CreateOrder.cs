@@ -766,7 +766,7 @@ namespace PDAClient
 
         public void LookupSupplier()
         {
-            SearchList ol = new SearchList(8, 7, m_txtSupplier.Text, false);
+            SearchList ol = new SearchList((int)tCallType.eLookupSupplier, 7, m_txtSupplier.Text, false);
 
             ol.ShowDialog();
 

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
+using ClientObjects;
 
 namespace PDAClient
 {
@@ -770,7 +771,7 @@ namespace PDAClient
 		{
 			// If the dialog returns no selection, the lookup uses the text typed in the box.
 			string lastOrder=m_txtOrder.Text;
-			SearchList sl= new SearchList(9,7,m_txtOrder.Text,false);
+			SearchList sl= new SearchList(SearchType.SEARCH_ORDER_PARTIAL,7,m_txtOrder.Text,false);
 			sl.ShowDialog();
 			if (sl.mStrProductNo!=null )
 			{

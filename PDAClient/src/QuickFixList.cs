@@ -53,8 +53,7 @@ namespace PDAClient
 			m_inputPanel.Enabled = true;
 			InputPanelChanged();
 
-			// Preselects index 3, which is Department.
-			AddToList(3);
+			AddToList((int)tListType.eTypeDepartment);
 			
 			// Overwritten from the text box when the form closes.
 			mFixCode = "Unknown";

@@ -22,10 +22,10 @@ namespace PDAClient.products
 		{
 			// This is the shared command object, so the list request below refills it and the
 			// returned collection holds those results.
-			ClientProtocol colelction = AppObject.mCommand.GetListObject ();
+			ClientProtocol collection = AppObject.mCommand.GetListObject ();
 			//Get the list of results from the server.... send the message
-			AppObject.mCommand.GetList (7, mMatchPattern, mNumber);
-			return colelction;
+			AppObject.mCommand.GetList ((int)tListType.eTypeProduct, mMatchPattern, mNumber);
+			return collection;
 		}		
 	}
 }
