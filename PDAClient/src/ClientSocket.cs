@@ -206,8 +206,8 @@ namespace PDAClient
 
 		public void QuitIt() // Special quit function sent to the server
 		{
-			const string mrmessage = "<Quit>1</Quit>";
-			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(mrmessage);
+			const string quitMessage = "<Quit>1</Quit>";
+			byte[] bytes = System.Text.Encoding.ASCII.GetBytes(quitMessage);
 			
 			if ( mSocket != null ) // If the socket is connected
 				if ( mSocket.Send(bytes) > 0 ) { // If the send was successfull

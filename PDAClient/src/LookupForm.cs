@@ -14,8 +14,8 @@ namespace PDAClient
 	{
     protected System.Windows.Forms.Label label1;
     private System.Windows.Forms.MainMenu mainMenu1;
-    protected System.Windows.Forms.Button m_btnCreate;
-    protected System.Windows.Forms.TextBox m_txtSupplier;
+    protected System.Windows.Forms.Button m_btnExecute;
+    protected System.Windows.Forms.TextBox m_txtValue;
     private Microsoft.WindowsCE.Forms.InputPanel inputPanel1;
     private System.Windows.Forms.Label ErrorMessage;
     private ILookup lookup;
@@ -34,12 +34,12 @@ namespace PDAClient
 			//
 			InitializeComponent();
 
-			this.m_btnCreate.Text = (lookup != null ? lookup.ExecuteLabel : "Ok");
+			this.m_btnExecute.Text = (lookup != null ? lookup.ExecuteLabel : "Ok");
 			this.Text = (lookup != null ? lookup.Title : "Lookup");
 			this.label1.Text = (lookup != null ? lookup.ValuePrompt : "Enter Value");
 			this.Menu = mainMenu1;
-			m_txtSupplier.SelectAll();
-			m_txtSupplier.Focus();
+			m_txtValue.SelectAll();
+			m_txtValue.Focus();
 		}
 
 		/// <summary>
@@ -57,25 +57,25 @@ namespace PDAClient
 		/// </summary>
 		private void InitializeComponent()
 		{
-      this.m_btnCreate = new System.Windows.Forms.Button();
-      this.m_txtSupplier = new System.Windows.Forms.TextBox();
+      this.m_btnExecute = new System.Windows.Forms.Button();
+      this.m_txtValue = new System.Windows.Forms.TextBox();
       this.label1 = new System.Windows.Forms.Label();
       this.inputPanel1 = new Microsoft.WindowsCE.Forms.InputPanel();
       this.ErrorMessage = new System.Windows.Forms.Label();
       // 
-      // m_btnCreate
+      // m_btnExecute
       // 
-      this.m_btnCreate.Location = new System.Drawing.Point(168, 24);
-      this.m_btnCreate.Size = new System.Drawing.Size(64, 20);
-      this.m_btnCreate.Text = "Ok";
-      this.m_btnCreate.Click += new System.EventHandler(this.m_btnSearch_Click);
+      this.m_btnExecute.Location = new System.Drawing.Point(168, 24);
+      this.m_btnExecute.Size = new System.Drawing.Size(64, 20);
+      this.m_btnExecute.Text = "Ok";
+      this.m_btnExecute.Click += new System.EventHandler(this.m_btnExecute_Click);
       // 
-      // m_txtSupplier
+      // m_txtValue
       // 
-      this.m_txtSupplier.Location = new System.Drawing.Point(8, 24);
-      this.m_txtSupplier.Size = new System.Drawing.Size(152, 20);
-      this.m_txtSupplier.Text = "";
-      this.m_txtSupplier.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Value_KeyPress);
+      this.m_txtValue.Location = new System.Drawing.Point(8, 24);
+      this.m_txtValue.Size = new System.Drawing.Size(152, 20);
+      this.m_txtValue.Text = "";
+      this.m_txtValue.KeyPress += new System.Windows.Forms.KeyPressEventHandler(this.Value_KeyPress);
       // 
       // label1
       // 
@@ -94,25 +94,25 @@ namespace PDAClient
       this.ClientSize = new System.Drawing.Size(330, 270);
       this.ControlBox = false;
       this.Controls.Add(this.ErrorMessage);
-      this.Controls.Add(this.m_btnCreate);
-      this.Controls.Add(this.m_txtSupplier);
+      this.Controls.Add(this.m_btnExecute);
+      this.Controls.Add(this.m_txtValue);
       this.Controls.Add(this.label1);
       this.MaximizeBox = false;
       this.MinimizeBox = false;
       this.Text = "Lookup";
       this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-      this.Load += new System.EventHandler(this.CreateOrder_Load);
+      this.Load += new System.EventHandler(this.LookupForm_Load);
 		}
 
 
 		#endregion
 
-		private void CreateOrder_Load(object sender, System.EventArgs e)
+		private void LookupForm_Load(object sender, System.EventArgs e)
 		{
 			Utilities.OffSet(this);
 		}
 
-		private void m_btnSearch_Click(object sender, System.EventArgs e)
+		private void m_btnExecute_Click(object sender, System.EventArgs e)
 		{
 			Search();
 		}
@@ -120,7 +120,7 @@ namespace PDAClient
 		private void Search()
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			string response = (lookup != null? lookup.Run(m_txtSupplier.Text) : "Lookup Function Not Assigned");
+			string response = (lookup != null? lookup.Run(m_txtValue.Text) : "Lookup Function Not Assigned");
 			// A null or empty reply means success and closes the form; any other text is shown as
 			// a message and the form stays open for another try.
 			if (response == null || response.Length == 0)
@@ -132,8 +132,8 @@ namespace PDAClient
 				ErrorMessage.Text = response;
 			}
 
-			m_txtSupplier.SelectAll();
-			m_txtSupplier.Focus();
+			m_txtValue.SelectAll();
+			m_txtValue.Focus();
 			Cursor.Current = Cursors.Default;
 		}
 
@@ -142,7 +142,7 @@ namespace PDAClient
 			char character = e.KeyChar;
 			// Enter only triggers the lookup when something has been typed; the button runs it
 			// even with an empty value.
-			if (m_txtSupplier.Text.Length > 0 && character == '\r')
+			if (m_txtValue.Text.Length > 0 && character == '\r')
 			{
 				Search();
 			}

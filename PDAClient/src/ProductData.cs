@@ -47,15 +47,15 @@ namespace PDAClient
 			return true;
 		}
 
-		public bool ValidateOrderQty(int qtyToOrder, string mMinOrder, string mOrderPackSize)
+		public bool ValidateOrderQty(int qtyToOrder, string minOrder, string packSize)
 		{
 			// Convert.ToInt32 turns a null string into 0, which passes that check; non-numeric
 			// text throws FormatException.
-			if (!ProductData.IsOrderQtyValid(qtyToOrder, Convert.ToInt32(mMinOrder), Convert.ToInt32(mOrderPackSize)))
+			if (!ProductData.IsOrderQtyValid(qtyToOrder, Convert.ToInt32(minOrder), Convert.ToInt32(packSize)))
 			{
 				// Shows the message itself, so callers only need the false result to stop the
 				// order.
-				MessageBox.Show(string.Format("Invalid order quantity: order quantity must be at least {0} and must be a multiple of {1} for this product.", mMinOrder, mOrderPackSize));
+				MessageBox.Show(string.Format("Invalid order quantity: order quantity must be at least {0} and must be a multiple of {1} for this product.", minOrder, packSize));
 				return false;
 			}
 			

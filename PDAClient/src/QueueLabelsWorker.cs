@@ -19,13 +19,13 @@ namespace PDAClient
         /// Returns the text unchanged if it parses as a 32-bit integer, otherwise null; an empty
         /// string, letters, or a value past Int32 range all give null.
         /// </summary>
-        public static string GetQuantity(string m_txtQuantity)
+        public static string GetQuantity(string quantity)
         {
             bool lOk;
 
             try
             {
-                Convert.ToInt32(m_txtQuantity);
+                Convert.ToInt32(quantity);
                 lOk = true;
             }
             catch
@@ -33,14 +33,14 @@ namespace PDAClient
                 lOk = false;
             }
 
-            return (lOk == true) ? m_txtQuantity : null;
+            return (lOk == true) ? quantity : null;
         }
 
         /// <summary>
         /// Handles queueing of labels.
         /// </summary>
         /// <returns>True or False. True on success, False otherwise.</returns>
-        public static bool DoQueueLabels(bool bIsProductLabel, string m_txtProduct, string m_txtQuantity)
+        public static bool DoQueueLabels(bool bIsProductLabel, string barcode, string quantity)
         {
             bool        liOk = true;
             // 1 marks a product label request, 0 any other kind.
@@ -49,9 +49,9 @@ namespace PDAClient
             Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
             // A quantity that does not parse is rejected before any queue request is sent.
-            if (GetQuantity(m_txtQuantity) != null)
+            if (GetQuantity(quantity) != null)
             {
-                if (!AppObject.mCommand.QueueLabels(m_txtProduct, m_txtQuantity, iHoldingLabels))
+                if (!AppObject.mCommand.QueueLabels(barcode, quantity, iHoldingLabels))
                 {
                     MessageBox.Show("Error occurred, request unsuccessed.", "Error");
                     liOk = false;

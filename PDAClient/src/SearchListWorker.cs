@@ -16,9 +16,9 @@ namespace PDAClient
 		public static void SendRequest(Int32 mChoice, Int32 mNumber, string mMatchPattern, ListView m_lstProducts)
 		{
 			Cursor.Current = Cursors.WaitCursor;
-			ClientProtocol mSearchList = AppObject.mCommand.GetListObject();
+			ClientProtocol searchList = AppObject.mCommand.GetListObject();
 			AppObject.mCommand.GetList(mChoice, mMatchPattern, mNumber);
-			string[] searchListKeys = mSearchList.AllKeys;
+			string[] searchListKeys = searchList.AllKeys;
 			
 
 			string searchListValue = null;
@@ -30,7 +30,7 @@ namespace PDAClient
 			{				
 				ListViewItem item=new ListViewItem(searchListString);
 				
-				searchListValue = mSearchList.Get(searchListString);				
+				searchListValue = searchList.Get(searchListString);				
 				item.SubItems.Add(searchListValue);
 				
 				m_lstProducts.Items.Add(item);

@@ -20,32 +20,32 @@ namespace PDAClient
 		/// <summary>
 		/// Return the quantity if it is valid
 		/// </summary>
-		/// <param name="m_txtQty">the quantity to be checked.</param>
-		public static String GetQuantity (string m_txtQty)
+		/// <param name="quantity">the quantity to be checked.</param>
+		public static String GetQuantity (string quantity)
 		{
 			Boolean isNumber = true;
 			
 			try	{
 				// Only used to test that the text parses as a 32-bit integer; null converts to 0
 				// and so passes.
-				Convert.ToInt32 (m_txtQty);
+				Convert.ToInt32 (quantity);
 				isNumber = true;
 			} catch {
 				isNumber = false;
 			}
 
 			if (isNumber)
-				return m_txtQty; 
+				return quantity; 
 			else return null;
 		}
 
 		/// <summary>
 		/// This will make the server side call and perform the adjustment of stock held.
-		/// If bIsOverride is true, then the currentqty will be replaced with m_tqty, otherwise it will 
-		/// be adjusted by the ammount of m_tqty.
+		/// If bIsOverride is true, then the currentqty will be replaced with quantity, otherwise it will 
+		/// be adjusted by the ammount of quantity.
 		/// If the call was made to the server and unsuccessful message so displayed to user.
 		/// </summary>
-		public static Boolean AdjustStock (Boolean bIsOverride, String m_txtQty, String Name, String CurrQty, out String NewQty)
+		public static Boolean AdjustStock (Boolean bIsOverride, String quantity, String barcode, String CurrQty, out String NewQty)
 		{
 			Cursor.Current = Cursors.WaitCursor;
 			int lNewQty = 0;
@@ -53,19 +53,18 @@ namespace PDAClient
 			NewQty = "";
 			// The quantity is checked before the server call so nothing is sent for text that is
 			// not a number.
-			if (StockTakeWorker.GetQuantity (m_txtQty) == null) {
+			if (StockTakeWorker.GetQuantity (quantity) == null) {
 				Cursor.Current = Cursors.Default;
 				MessageBox.Show ("Please enter a quantity first", "Error");
 				bReturn = false;
 			} else {
 
-				// The barcode goes in as Name; with override the count replaces stock, otherwise
-				// it is added.
-				if (AppObject.mCommand.StockTake (Name, m_txtQty, bIsOverride)) {
+				// With override the count replaces stock, otherwise it is added.
+				if (AppObject.mCommand.StockTake (barcode, quantity, bIsOverride)) {
 					if (bIsOverride)
-						lNewQty = Convert.ToInt32 (m_txtQty);
+						lNewQty = Convert.ToInt32 (quantity);
 					else
-						lNewQty = Convert.ToInt32 (CurrQty) + Convert.ToInt32 (m_txtQty);
+						lNewQty = Convert.ToInt32 (CurrQty) + Convert.ToInt32 (quantity);
 
 					NewQty = lNewQty.ToString ();
 					// The cached product is updated only after the server reports success.

@@ -280,7 +280,7 @@ namespace PDAClient.Tests
 			Assert.Equal("Details", screen.Text);
 			screen.Show();
 
-			Ui.Set(screen, "m_txtSupplier", "1001");
+			Ui.Set(screen, "m_txtValue", "1001");
 			Ui.Enter(screen, "Value_KeyPress");
 			string details = Ui.Get<Label>(screen, "ErrorMessage").Text;
 			Assert.Contains("FULL CREAM MILK 2L", details);
@@ -288,7 +288,7 @@ namespace PDAClient.Tests
 			Assert.Contains("Promo Price: 2.99", details);
 			Assert.True(screen.Visible);
 
-			Ui.Set(screen, "m_txtSupplier", "999");
+			Ui.Set(screen, "m_txtValue", "999");
 			Ui.Enter(screen, "Value_KeyPress");
 			Assert.Equal("<Unknown Product>", Ui.Get<Label>(screen, "ErrorMessage").Text);
 			screen.Close();
