@@ -65,7 +65,7 @@ namespace PDAClient
 			pBarcode = this ["Barcode"];
 			// Only the exact text "Yes" counts as stocked; a missing field or any other value
 			// gives false.
-			isStocked = (this ["IsStocked"] == "Yes") ? true : false;
+			isStocked = (this ["IsStocked"] == "Yes");
 			pPromoPrice = this ["PromoPrice"];
 
 			// Success needs only Number, Name and Price; the other outputs may still be null.

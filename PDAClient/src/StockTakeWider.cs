@@ -477,7 +477,7 @@ namespace PDAClient
 
 			// Both buttons follow whether GetQuantity accepts the text, so an empty or unparsable
 			// quantity cannot be submitted.
-			enable = (StockTakeWorker.GetQuantity(m_txtQty.Text) != null) ? true:false;
+			enable = (StockTakeWorker.GetQuantity(m_txtQty.Text) != null);
 			m_btnOverride.Enabled	= enable;
 			m_btnAppend.Enabled		= enable;
 		}
