@@ -297,17 +297,13 @@ namespace PDAClient
 			string SOH,
 			Boolean isStocked)
 		{
-			Boolean result = false;
-
 			Clear ();
 			Add ("CommandId", "UpdateSOH");
 			Add ("OrderNo", orderNo);
 			Add ("Barcode", pBarcode);
 			Add ("SOH", SOH);
 			Add ("IsStocked", isStocked ? "Yes" : "No");
-			result = ProcessMessage (0);
-
-			return result;
+			return ProcessMessage (0);
 		}
 
 		public Boolean UpdateQtyOrdered (string inParameter, out string outParameter)

@@ -156,9 +156,8 @@ namespace PDAClient
     {
       try
       {
-        // id is unused; the conversion only serves as the numeric test, throwing on non-numeric
-        // input.
-        Int64 id = System.Convert.ToInt64(ProductId);
+        // The conversion only serves as the numeric test, throwing on non-numeric input.
+        System.Convert.ToInt64(ProductId);
         return this.FindProduct( ProductId , Product );
       }
       catch(Exception e) when (e is FormatException || e is OverflowException)

@@ -524,7 +524,7 @@ namespace PDAClient
 			bool isNumeric;
 			try
 			{
-				double d = Convert.ToDouble(m_txtReceivedQty.Text);
+				Convert.ToDouble(m_txtReceivedQty.Text);
 				isNumeric=true;
 			}
 			catch 
